@@ -1,0 +1,21 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Pause panel built on BaseUI; it adds no behaviour of its own.
+/// </summary>
+public class PausePanel : BaseUI
+{
+
+	// Use this for initialization
+	void Start ()
+    {
+	   
+	}
+	
+	// Update is called once per frame
+	void Update ()
+    {
+	
+	}
+}
