@@ -242,15 +242,15 @@ public class Enemy_AI_Human : MonoBehaviour
                 // Levels 5 to 11 and levels below 5 both deal 2; only 12 and above differ.
                 if (Singleton<Game_Controller>.Instance.selected_Level > 4 && Singleton<Game_Controller>.Instance.selected_Level < 12)
                 {
-                    Singleton<Game_Controls>.Instance.ref_UI_Controller.ref_FPSPlayer_component.ApplyDamage(2f, null,false);
+                    Singleton<Game_Controller>.Instance.ref_UIController.ref_FPSPlayer_component.ApplyDamage(2f, null,false);
                 }
                 else if(Singleton<Game_Controller>.Instance.selected_Level >= 12)
                 {
-                    Singleton<Game_Controls>.Instance.ref_UI_Controller.ref_FPSPlayer_component.ApplyDamage(9f, null, false);
+                    Singleton<Game_Controller>.Instance.ref_UIController.ref_FPSPlayer_component.ApplyDamage(9f, null, false);
                 }
                 else
                 {
-                    Singleton<Game_Controls>.Instance.ref_UI_Controller.ref_FPSPlayer_component.ApplyDamage(2f, null, false);
+                    Singleton<Game_Controller>.Instance.ref_UIController.ref_FPSPlayer_component.ApplyDamage(2f, null, false);
                 }
 
 

@@ -17,6 +17,7 @@ public class UIController : MonoBehaviour
 	public GameObject ref_fpsPlayer_root;
 
 	public GameObject ref_fpsPlayer;
+	public FPSPlayer ref_FPSPlayer_component;
 	public GameObject ref_fpsWeapons;
 	public Camera ref_mainCam;
 
