@@ -91,7 +91,7 @@ namespace UnityEngine
 			foreach (MonoBehaviour mb in LiveBehaviours())
 				if (!mb.started && mb.live && !mb.IsDestroyed) { mb.started = true; Call(mb, "Start"); }
 			foreach (MonoBehaviour mb in LiveBehaviours())
-				if (mb.live && !mb.IsDestroyed) Call(mb, "Update");
+				if (mb.live && mb.started && !mb.IsDestroyed) Call(mb, "Update");
 			foreach (Invocation inv in invokes.Where(i => i.at <= now).OrderBy(i => i.at).ToArray())
 			{
 				if (!invokes.Contains(inv)) continue;
