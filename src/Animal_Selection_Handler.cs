@@ -27,14 +27,12 @@ public class Animal_Selection_Handler : MonoBehaviour {
 
 	void OnEnable ()
 	{
-		// Runs before selectedMission is refreshed below, so it reads the value left from the
-		// previous enable, 1 on the first.
+		selectedMission = Singleton<Game_Controller>.Instance.selected_Mission;
 		Basic_Level_Settings ();
 		Next_Btn.SetActive (true);
 		animal_name.text = ref_Animals_Details [0].ref_animal_name;
 		animal_Image.sprite = ref_Animals_Details [0].ref_animal_sprite;
 		Click_Animal (current_level_Cliked);
-		selectedMission = Singleton<Game_Controller>.Instance.selected_Mission;
 
 		// Get available levels for mission
 		availableLevels = getAvailableLevels(selectedMission);
@@ -102,8 +100,7 @@ Debug.Log("JANAB "+current_level_Cliked+" Omar"+pre_level_Cliked);
 
 	void click_Effect ()
 	{
-		// Always reads mission 1's count, whatever selectedMission is.
-		int availableLevels = PlayerPrefs.GetInt ("Mission"+1+"Levels", 1);
+		int availableLevels = getAvailableLevels (selectedMission);
 
 		for (int x = 0; x < ref_Animals_Details.Length; x++) {
 			if (x < availableLevels) {

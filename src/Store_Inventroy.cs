@@ -94,6 +94,7 @@ public class Store_Inventroy : MonoBehaviour {
     {
         ActionHandler.Update_UI();
         ref_Madikit_Text.text = Get_Madikit().ToString();
+        ref_Armor_Text.text = Get_Armor().ToString();
     }
 
     public void Set_Inventory(string key, int quantity)
@@ -269,10 +270,9 @@ public class Store_Inventroy : MonoBehaviour {
 
     public bool Consume_Madikit()
     {
-        // Returns false and stores 0 when the count would reach 0, e.g. going from 1 to 0 returns
-        // false, so the last medkit is reported as not consumed.
+        // Returns false and stores 0 when there is no medkit to use; going from 1 to 0 consumes one.
         int MadikitNum = Get_Madikit() - 1;
-        if(MadikitNum > 0)
+        if(MadikitNum >= 0)
         {
             PlayerPrefs.SetInt("Madikit", MadikitNum);
             return true;

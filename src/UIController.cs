@@ -324,6 +324,7 @@ public class UIController : MonoBehaviour
 
 	void update_Health ()
 	{
+		ref_availble_HealthTEXT.text = PlayerPrefs.GetInt ("Madikit", 1).ToString ();
 	}
 
 	public void consume_Health ()

@@ -116,8 +116,7 @@ public class car_selection_Handler : MonoBehaviour {
 		int temp_Carprice = ref_car_Details [temp_car_no].ref_car_price;
 
 
-		// Gold must be strictly greater than the price: 500 gold cannot buy a 500-gold car.
-		if (Money > temp_Carprice) {
+		if (Game_Controller.Instance.ref_Store_Inventory.isValidPurchase (temp_Carprice)) {
 
 			Game_Controller.Instance.ref_Store_Inventory.Consume_Total_Gold (temp_Carprice);
 			// Ownership is saved under the car's display name, so renaming a car resets its
