@@ -250,17 +250,25 @@ public static class Scenes
 		Add<CollidableScript>("Crate");
 	}
 
-	/// <summary>An Enemy_AI_Human soldier patrolling around where it stands.</summary>
-	static void Soldier(string name, GameObject level, Vector3 at, NPCRegistry registry, Transform player)
+	/// <summary>An enemy soldier of the given kind, standing in a level.</summary>
+	static T Enemy<T>(string name, GameObject level, Vector3 at) where T : Component, new()
 	{
-		Enemy_AI_Human soldier = Add<Enemy_AI_Human>(name, level);
-		GameObject go = soldier.gameObject;
+		T enemy = Add<T>(name, level);
+		GameObject go = enemy.gameObject;
 		go.tag = "Enemy";
 		go.transform.position = at;
 		go.AddComponent<NavMeshAgent>();
 		go.AddComponent<Animator>();
-		go.AddComponent<AudioSource>();
 		go.AddComponent<CharacterController>();
+		return enemy;
+	}
+
+	/// <summary>An Enemy_AI_Human soldier patrolling around where it stands.</summary>
+	static void Soldier(string name, GameObject level, Vector3 at, NPCRegistry registry, Transform player)
+	{
+		Enemy_AI_Human soldier = Enemy<Enemy_AI_Human>(name, level, at);
+		GameObject go = soldier.gameObject;
+		go.AddComponent<AudioSource>();
 		AI ai = go.AddComponent<AI>();
 		ai.NPCRegistryComponent = registry;
 		registry.Npcs.Add(ai);
@@ -283,13 +291,7 @@ public static class Scenes
 	/// <summary>An Enemy_AI_Human1 soldier that turns on the player when near.</summary>
 	static void Soldier1(string name, GameObject level, Vector3 at)
 	{
-		Enemy_AI_Human1 soldier = Add<Enemy_AI_Human1>(name, level);
-		GameObject go = soldier.gameObject;
-		go.tag = "Enemy";
-		go.transform.position = at;
-		go.AddComponent<NavMeshAgent>();
-		go.AddComponent<Animator>();
-		go.AddComponent<CharacterController>();
+		Enemy_AI_Human1 soldier = Enemy<Enemy_AI_Human1>(name, level, at);
 		soldier.anger_Threshold = 80;
 		soldier.range = 10;
 		soldier.attacking_Dist = 8;

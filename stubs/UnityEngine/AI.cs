@@ -12,7 +12,6 @@ namespace UnityEngine.AI
 	public class NavMeshPath
 	{
 		public NavMeshPathStatus status = NavMeshPathStatus.PathInvalid;
-		public Vector3[] corners = new Vector3[0];
 	}
 
 	public static class NavMesh
@@ -49,7 +48,6 @@ namespace UnityEngine.AI
 
 		public bool CalculatePath(Vector3 targetPosition, NavMeshPath navPath)
 		{
-			navPath.corners = new[] { transform.position, NavMesh.Ground(targetPosition) };
 			navPath.status = NavMeshPathStatus.PathComplete;
 			return true;
 		}

@@ -191,7 +191,7 @@ namespace UnityEngine
 			bool more;
 			try { more = c.routine.MoveNext(); }
 			catch (Exception e) { Debug.Log("Exception: " + e); return; }
-			if (!more) { c.done = true; return; }
+			if (!more) return;
 			c.resumeAt = c.routine.Current is WaitForSeconds w ? now + w.seconds : now + 1e-9;
 			coroutines.Add(c);
 		}

@@ -124,8 +124,6 @@ namespace UnityEngine
 
 		public Transform transform => gameObject.transform;
 
-		public string tag { get => gameObject.tag; set => gameObject.tag = value; }
-
 		public T GetComponent<T>() where T : class => gameObject.GetComponent<T>();
 	}
 
@@ -172,8 +170,6 @@ namespace UnityEngine
 				}
 			}
 		}
-
-		public bool isActiveAndEnabled => _enabled && gameObject.activeInHierarchy;
 	}
 
 	public class MonoBehaviour : Behaviour
@@ -185,10 +181,6 @@ namespace UnityEngine
 		public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.Schedule(this, methodName, time, repeatRate);
 
 		public void CancelInvoke(string methodName) => Engine.invokes.RemoveAll(i => i.target == this && i.method == methodName);
-
-		public void CancelInvoke() => Engine.invokes.RemoveAll(i => i.target == this);
-
-		public bool IsInvoking(string methodName) => Engine.invokes.Exists(i => i.target == this && i.method == methodName);
 
 		/// <summary>Runs the routine now up to its first yield, then on later frames.</summary>
 		public Coroutine StartCoroutine(System.Collections.IEnumerator routine)
@@ -208,7 +200,6 @@ namespace UnityEngine
 		internal MonoBehaviour owner;
 		internal System.Collections.IEnumerator routine;
 		internal double resumeAt;
-		internal bool done;
 	}
 
 	public class WaitForSeconds

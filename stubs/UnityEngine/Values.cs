@@ -102,7 +102,6 @@ namespace UnityEngine
 		public static void SetFloat(string key, float value) => prefs[key] = value;
 		public static string GetString(string key, string defaultValue = "") => Get(key, defaultValue);
 		public static void SetString(string key, string value) => prefs[key] = value;
-		public static bool HasKey(string key) => prefs.ContainsKey(key);
 		public static void DeleteAll() => prefs.Clear();
 	}
 
