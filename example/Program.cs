@@ -10,7 +10,7 @@ using UnityEngine.UI;
 /// Plays Unity's part: loads "Menu", then reads one command a line and passes it to the scripts,
 /// as a button's click, a trigger or the FPS kit would. After each command it runs a fifth of a
 /// second of frames and prints what changed.
-///   &lt;object&gt; &lt;Component&gt;.&lt;member&gt; [value]   call that method with the value, or set that field
+///   &lt;object&gt; &lt;Component&gt;.&lt;member&gt; [value ...]   call the method with that many values, or set that field
 ///   key &lt;KeyCode&gt;                            hold a key for one frame
 ///   wait &lt;seconds&gt;                          run frames
 /// </summary>
@@ -30,7 +30,7 @@ public static class Program
 			line = line.Trim();
 			if (line.Length == 0 || line.StartsWith("#")) continue;
 			Console.WriteLine("> " + line);
-			try { Run(line.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries)); }
+			try { Run(line.Split(' ', StringSplitOptions.RemoveEmptyEntries)); }
 			catch (Exception e) { Console.WriteLine("! " + (e.InnerException ?? e).Message); }
 			Engine.Run(0.2f);
 			Dictionary<GameObject, string[]> now = Look();
@@ -53,14 +53,14 @@ public static class Program
 		string[] member = words[1].Split('.');
 		Component c = go.GetComponents<Component>().FirstOrDefault(k => k.GetType().Name == member[0])
 			?? throw new ArgumentException(words[0] + " has no " + member[0]);
-		string value = words.Length > 2 ? words[2] : null;
+		string[] values = words[2..];
 		const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-		MethodInfo m = c.GetType().GetMethods(flags).FirstOrDefault(k => k.Name == member[1] && k.GetParameters().Length == (value == null ? 0 : 1));
-		if (m != null) m.Invoke(c, m.GetParameters().Select(p => Parse(value, p.ParameterType)).ToArray());
+		MethodInfo m = c.GetType().GetMethods(flags).FirstOrDefault(k => k.Name == member[1] && k.GetParameters().Length == values.Length);
+		if (m != null) m.Invoke(c, m.GetParameters().Select((p, i) => Parse(values[i], p.ParameterType)).ToArray());
 		else
 		{
 			FieldInfo f = c.GetType().GetField(member[1], flags) ?? throw new ArgumentException(member[0] + " has no " + member[1]);
-			f.SetValue(c, Parse(value, f.FieldType));
+			f.SetValue(c, Parse(values.FirstOrDefault(), f.FieldType));
 		}
 	}
 

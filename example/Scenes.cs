@@ -121,14 +121,14 @@ public static class Scenes
 		// 3: weapon and medkit store.
 		Store_ScreenUI store = screen[3].AddComponent<Store_ScreenUI>();
 		Store_Selection_Handler selection = screen[3].AddComponent<Store_Selection_Handler>();
-		Store_Inventroy inventory = screen[3].AddComponent<Store_Inventroy>();
+		Store_Inventroy inventory = s.AddComponent<Store_Inventroy>();
 		store.ref_Btns = new[] { Add<Button>("MedkitTab", screen[3]).gameObject, Add<Button>("WeaponTab", screen[3]).gameObject };
 		store.ref_Pannles = new[] { Obj("MedkitPanel", screen[3]), Obj("WeaponPanel", screen[3]) };
 		store.Video_Dialouge = Obj("StoreVideoDialog", screen[3], false);
-		store.congrats_Dialouge_Btns = Obj("Congrats", screen[3]);
-		store.not_Enough_Cash_Dialouge_Btns = Obj("NotEnoughCash", screen[3]);
-		store.videoBtn = Obj("StoreVideoButton", screen[3]);
 		store.IsPurchaseSuccessDialouge = Obj("PurchaseDialog", screen[3], false);
+		store.congrats_Dialouge_Btns = Obj("Congrats", store.IsPurchaseSuccessDialouge);
+		store.not_Enough_Cash_Dialouge_Btns = Obj("NotEnoughCash", store.IsPurchaseSuccessDialouge);
+		store.videoBtn = Obj("StoreVideoButton", store.IsPurchaseSuccessDialouge);
 		store.Continue_Btn = selection.Continue_Btn = Obj("Continue", screen[3]);
 		store.LoadingScreen = Loading("StoreLoading", screen[3], "Game");
 		selection.Object_name = Add<Text>("ObjectName", screen[3]);

@@ -60,7 +60,7 @@ public class Scene_Controller : MonoBehaviour
 		int mission = controller.selected_Mission;
 		int level = controller.selected_Level;
 		string levels_Key = "Mission" + mission + "Levels";
-		if (level < controller.totalLevels)
+		if (level < ref_levels.Length)
 		{
 			PlayerPrefs.SetInt (levels_Key, System.Math.Max (PlayerPrefs.GetInt (levels_Key, 1), level + 1));
 		}

@@ -180,4 +180,22 @@ public class HudTests
 		Assert.Equal(levelsOpen, PlayerPrefs.GetInt("Mission0Levels", 1));
 		Assert.Equal(missionsOpen, PlayerPrefs.GetInt("UnlockedMissions", 1));
 	}
+
+	[Fact]
+	public void Mission_1_win_from_a_fresh_start_opens_its_level_2_and_no_mission()
+	{
+		Play.Menu();
+		Play.Screen(1);
+		Play.Get<Mission_SelectionUI>("MissionSelect").ButtonClicked(1);
+		Play.Wait();
+		Play.Get<Store_ScreenUI>("Store").continueBtn();
+		Play.Wait();
+		Play.Get<Enemy_AI_Human>("Soldier1").ApplyDamage(100);
+		Play.Get<Enemy_AI_Human1>("Soldier2").ApplyDamage(100);
+		Engine.Run(7.2f);
+
+		Assert.True(Play.Shown("CompletePanel"));
+		Assert.Equal(2, PlayerPrefs.GetInt("Mission1Levels", 1));
+		Assert.Equal(1, PlayerPrefs.GetInt("UnlockedMissions", 1));
+	}
 }

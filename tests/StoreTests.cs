@@ -6,7 +6,7 @@ public class StoreTests
 {
 	static Store_Inventroy Inventory => Game_Controller.Instance.ref_Store_Inventory;
 
-	/// <summary>The menu with the store visited once, as its inventory registers there.</summary>
+	/// <summary>The menu with the store open and the given gold saved.</summary>
 	static Store_Selection_Handler Store(int gold)
 	{
 		Play.Menu();
@@ -21,7 +21,13 @@ public class StoreTests
 	[InlineData(499, "CarBuyFail", 499, 0)]
 	public void Car_select_buys_a_car_with_enough_gold(int gold, string popup, int goldLeft, int owned)
 	{
-		Store(gold);
+		Play.Menu();
+		PlayerPrefs.SetInt("Gold", gold);
+		PlayerPrefs.SetInt("Gems", 7);
+		Engine.LoadScene("Menu");
+		Engine.Frame();
+		Assert.Equal(gold.ToString(), Play.Get<Text>("Gold").text);
+		Assert.Equal("7", Play.Get<Text>("Gems").text);
 		Play.Screen(7);
 		car_selection_Handler cars = Play.Get<car_selection_Handler>("CarSelect");
 		cars.click_Car(1);
@@ -118,6 +124,7 @@ public class StoreTests
 		Play.Get<Store_ScreenUI>("Store").BasicButtonClicked("Cancel");
 		Play.Wait();
 		Assert.False(Play.Shown("PurchaseDialog"));
+		Assert.False(Play.Shown("Congrats"));
 	}
 
 	[Fact]
