@@ -737,16 +737,16 @@ public class Enemy_AI_Human : MonoBehaviour
 
     /// <summary>
     /// Picks random points within range of ref_origin until one snaps to the NavMesh within 1 unit
-    /// and has a complete path from the agent. There is no attempt limit, so the loop keeps going
-    /// while no such point exists.
+    /// and has a complete path from the agent. After 1000 tries with no such point it gives up and
+    /// returns the last valid point.
     /// </summary>
     private Vector3 get_validPOS(Vector3 ref_origin, float range)
     {
        
         NavMeshHit hit;
-        
+        int tries = 0;
 
-        while (!have_Path)
+        while (!have_Path && tries++ < 1000)
         {
             
 

@@ -409,8 +409,8 @@ public class Enemy_AI_Human1 : MonoBehaviour
 
     
     /// <summary>
-    /// Base number of sampling tries. Failed path checks raise this public field and the increase
-    /// is kept, so the limit grows across calls.
+    /// Base number of sampling tries. Failed path checks raise this public field up to 40 and the
+    /// increase is kept, so the limit grows across calls.
     /// </summary>
     public int hit_for_path = 20;
 
@@ -446,7 +446,7 @@ public class Enemy_AI_Human1 : MonoBehaviour
                             return true;
 
                         case NavMeshPathStatus.PathPartial:
-                            if (i <= hit_for_path)
+                            if (hit_for_path < 40)
                             {
                                 hit_for_path++;
                             }
@@ -454,7 +454,7 @@ public class Enemy_AI_Human1 : MonoBehaviour
                             break;
 
                         case NavMeshPathStatus.PathInvalid:
-                            if (i <= hit_for_path)
+                            if (hit_for_path < 40)
                             {
                                 hit_for_path++;
                             }

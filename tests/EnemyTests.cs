@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 using UnityEngine;
 using UnityEngine.AI;
 using Xunit;
@@ -53,6 +54,17 @@ public class EnemyTests
 		Assert.Equal("Untagged", soldier.gameObject.tag);
 		Engine.Run(3.1f);
 		Assert.True(soldier == null);
+	}
+
+	[Fact]
+	public void Soldier_turns_on_a_player_on_a_roof_and_the_frame_ends()
+	{
+		Play.Game();
+		Enemy_AI_Human soldier = Play.Get<Enemy_AI_Human>("Soldier1");
+		Player.position = new Vector3(0, 10, 0);
+		soldier.alert_Enemy();
+		Assert.True(Task.Run(Engine.Frame).Wait(5000));
+		Assert.Equal(Enemy_AI_Human.enemyStatus.chasing, soldier.ref_enemyStatus);
 	}
 
 	[Fact]
