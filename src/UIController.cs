@@ -168,7 +168,8 @@ public class UIController : MonoBehaviour
 	public void ButtonClicked (string name)
 	{
 
-		// Runs as a coroutine so the click sound plays and 0.1 s passes before the action.
+		// Runs as a coroutine so the click sound plays and 0.1 s of real time passes before the
+		// action, also while paused.
 		StartCoroutine (butttonClick (name));
 	}
 
@@ -178,7 +179,7 @@ public class UIController : MonoBehaviour
 		if (Singleton<Game_Controller>.Instance.ref_soundController != null) {
 			Singleton<Game_Controller>.Instance.ref_soundController._BtnSound ();
 		}
-		yield return new WaitForSeconds (0.1f);
+		yield return new WaitForSecondsRealtime (0.1f);
 		barrels.gameObject.SetActive (true);
 
 		switch (btn_name) {

@@ -16,7 +16,6 @@ public class HudTests
 		Assert.Equal(0f, Time.timeScale);
 		Assert.True(Play.Shown("PausePanel"));
 
-		Hud.ResetTime();
 		Hud.ButtonClicked("Resume");
 		Play.Wait();
 		Assert.False(Play.Shown("PausePanel"));

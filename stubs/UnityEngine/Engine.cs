@@ -25,7 +25,7 @@ namespace UnityEngine
 		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 		internal static bool loading;
 		static string pendingScene;
-		internal static double now;
+		internal static double now, real;
 
 		internal class Invocation
 		{
@@ -56,7 +56,7 @@ namespace UnityEngine
 			foreach (GameObject go in objects.ToArray()) DestroyNow(go);
 			invokes.Clear(); coroutines.Clear(); pendingDestroys.Clear(); keys.Clear();
 			pendingScene = null;
-			now = 0; Time.time = 0; Time.deltaTime = 0; Time.timeScale = 1;
+			now = real = 0; Time.time = 0; Time.deltaTime = 0; Time.timeScale = 1;
 			Application.loadedLevel = -1; Application.loadedLevelName = "";
 			PlayerPrefs.DeleteAll();
 			Random.InitState(seed);
@@ -87,6 +87,7 @@ namespace UnityEngine
 		{
 			Time.deltaTime = FrameTime * Time.timeScale;
 			now += Time.deltaTime;
+			real += FrameTime;
 			Time.time = (float)now;
 			foreach (MonoBehaviour mb in LiveBehaviours())
 				if (!mb.started && mb.live && !mb.IsDestroyed) { mb.started = true; Call(mb, "Start"); }
@@ -99,7 +100,7 @@ namespace UnityEngine
 				if (inv.target == null) { invokes.Remove(inv); continue; }
 				Call(inv.target, inv.method);
 			}
-			foreach (Coroutine c in coroutines.Where(c => c.resumeAt <= now).ToArray())
+			foreach (Coroutine c in coroutines.Where(c => c.resumeAt <= (c.realtime ? real : now)).ToArray())
 				if (coroutines.Contains(c)) Step(c);
 			foreach (GameObject go in objects.ToArray())
 				if (go.activeInHierarchy)
@@ -192,7 +193,9 @@ namespace UnityEngine
 			try { more = c.routine.MoveNext(); }
 			catch (Exception e) { Debug.Log("Exception: " + e); return; }
 			if (!more) return;
-			c.resumeAt = c.routine.Current is WaitForSeconds w ? now + w.seconds : now + 1e-9;
+			c.realtime = c.routine.Current is WaitForSecondsRealtime;
+			c.resumeAt = c.routine.Current is WaitForSeconds w ? now + w.seconds
+				: c.routine.Current is WaitForSecondsRealtime r ? real + r.seconds : now + 1e-9;
 			coroutines.Add(c);
 		}
 

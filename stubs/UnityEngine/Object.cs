@@ -200,6 +200,7 @@ namespace UnityEngine
 		internal MonoBehaviour owner;
 		internal System.Collections.IEnumerator routine;
 		internal double resumeAt;
+		internal bool realtime;
 	}
 
 	public class WaitForSeconds
@@ -207,6 +208,14 @@ namespace UnityEngine
 		internal readonly float seconds;
 
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
+	}
+
+	/// <summary>A wait in real time, which runs on while timeScale is 0.</summary>
+	public class WaitForSecondsRealtime
+	{
+		internal readonly float seconds;
+
+		public WaitForSecondsRealtime(float seconds) { this.seconds = seconds; }
 	}
 
 	[AttributeUsage(AttributeTargets.Field)]
