@@ -42,8 +42,8 @@ public class Mission_SelectionUI : MonoBehaviour {
 	}
 
     /// <summary>
-    /// Only flags and lock images change; the mission buttons stay enabled whatever is_Available
-    /// says.
+    /// Only flags and lock images change; the mission buttons stay enabled, and a click on a
+    /// mission whose is_Available is false shows the popup.
     /// </summary>
     private void unlockedMisssions()
     {
@@ -86,6 +86,13 @@ public class Mission_SelectionUI : MonoBehaviour {
 
         // mission_index is computed but not read below.
         int mission_index = mission_NO - 1;
+
+        // A locked mission shows the popup instead of starting.
+        if (!ref_total_missions[mission_NO].is_Available)
+        {
+            ref_popUP.SetActive(true);
+            yield break;
+        }
 
         yield return new WaitForSeconds(0.1f);
         // Logged before the switch, so numbers with no case are still logged but do nothing else.

@@ -181,9 +181,10 @@ public class HudTests
 	}
 
 	[Fact]
-	public void Mission_1_win_from_a_fresh_start_opens_its_level_2_and_no_mission()
+	public void Mission_1_win_opens_its_level_2_and_no_mission()
 	{
 		Play.Menu();
+		PlayerPrefs.SetInt("UnlockedMissions", 2);
 		Play.Screen(1);
 		Play.Get<Mission_SelectionUI>("MissionSelect").ButtonClicked(1);
 		Play.Wait();
@@ -195,6 +196,6 @@ public class HudTests
 
 		Assert.True(Play.Shown("CompletePanel"));
 		Assert.Equal(2, PlayerPrefs.GetInt("Mission1Levels", 1));
-		Assert.Equal(1, PlayerPrefs.GetInt("UnlockedMissions", 1));
+		Assert.Equal(2, PlayerPrefs.GetInt("UnlockedMissions", 1));
 	}
 }

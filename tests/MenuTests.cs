@@ -116,6 +116,11 @@ public class MenuTests
 		Assert.True(Play.Shown("MissionLock3"));
 		Assert.Equal(3, Game_Controller.Instance.totalMissions);
 
+		Play.Get<Mission_SelectionUI>("MissionSelect").ButtonClicked(2);
+		Play.Wait();
+		Assert.True(Play.Shown("MissionPopup"));
+		Assert.False(Play.Shown("Store"));
+
 		Play.Get<Mission_SelectionUI>("MissionSelect").ButtonClicked(1);
 		Play.Wait();
 		Assert.Equal(1, Game_Controller.Instance.selected_Mission);
