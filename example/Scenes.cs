@@ -110,7 +110,7 @@ public static class Scenes
 		{
 			l.AddComponent<Button>();
 			l.AddComponent<Image>();
-			return new Level_SelectionUI.Levels_Meta { ref_level = l, ref_lockImg = Obj("LevelLock" + (i + 1), l), ref_SelectedImg = Obj("LevelSelected" + (i + 1), l) };
+			return new Level_SelectionUI.Levels_Meta { ref_level = l, ref_lockImg = Obj("LevelLock" + (i + 1), l), ref_SelectedImg = Obj("LevelSelected" + (i + 1), l, false) };
 		}).ToArray();
 		levels.Rewarded_Texts = new Level_SelectionUI.Level_Reward_Texts[0];
 		levels.Level_Gold_Reward = Add<Text>("LevelGoldReward", screen[2]);

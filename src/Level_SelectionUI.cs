@@ -61,9 +61,8 @@ public class Level_SelectionUI : MonoBehaviour
 
     void OnEnable()
     {
-        // Only the current marker is reset; the sprite of the previously highlighted slot is not
-        // restored here.
-        current_level_Cliked = 1;
+        // Restores the previously highlighted slot and highlights level 1 again.
+        changeSprite(1);
         
         Singleton<Game_Controller>.Instance.selected_Level = 1;
         selectedMission = Singleton<Game_Controller>.Instance.selected_Mission;
@@ -100,7 +99,7 @@ public class Level_SelectionUI : MonoBehaviour
 
   
 
-    int current_level_Cliked;
+    int current_level_Cliked = 1;
     int pre_level_Cliked;
 	// Update is called once per frame
 	void Update () {
@@ -161,6 +160,7 @@ public class Level_SelectionUI : MonoBehaviour
         ref_total_levels[pre_level_Cliked - 1].ref_level.GetComponent<Image>().sprite = NormalSprite;
         current_level_Cliked = levelno;
         ref_total_levels[current_level_Cliked - 1].ref_level.GetComponent<Image>().sprite = ClickedSprite;
+        ref_total_levels[current_level_Cliked - 1].ref_SelectedImg.SetActive(true);
     }
 
 

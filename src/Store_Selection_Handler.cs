@@ -73,9 +73,9 @@ public class Store_Selection_Handler : MonoBehaviour {
 		ref_fail_buy_Popup.SetActive (false);
 		ref_comp_buy_Popup.SetActive (false);
 
-		// Preselects weapon number 2, which matches weapon index 1 under the +1 mapping in
+		// Preselects weapon number 1, the weapon index 0 shown on opening, under the +1 mapping in
 		// Click_weapon.
-		Game_Controller.Instance.active_weapon_no = 2;
+		Game_Controller.Instance.active_weapon_no = 1;
 
 	}
 		
