@@ -100,7 +100,7 @@ namespace UnityEngine
 				if (inv.target == null) { invokes.Remove(inv); continue; }
 				Call(inv.target, inv.method);
 			}
-			foreach (Coroutine c in coroutines.Where(c => c.resumeAt <= (c.realtime ? real : now)).ToArray())
+			foreach (Coroutine c in coroutines.Where(c => c.resumeAt <= (c.routine.Current is WaitForSecondsRealtime ? real : now)).ToArray())
 				if (coroutines.Contains(c)) Step(c);
 			foreach (GameObject go in objects.ToArray())
 				if (go.activeInHierarchy)
@@ -193,7 +193,6 @@ namespace UnityEngine
 			try { more = c.routine.MoveNext(); }
 			catch (Exception e) { Debug.Log("Exception: " + e); return; }
 			if (!more) return;
-			c.realtime = c.routine.Current is WaitForSecondsRealtime;
 			c.resumeAt = c.routine.Current is WaitForSeconds w ? now + w.seconds
 				: c.routine.Current is WaitForSecondsRealtime r ? real + r.seconds : now + 1e-9;
 			coroutines.Add(c);

@@ -200,7 +200,6 @@ namespace UnityEngine
 		internal MonoBehaviour owner;
 		internal System.Collections.IEnumerator routine;
 		internal double resumeAt;
-		internal bool realtime;
 	}
 
 	public class WaitForSeconds
