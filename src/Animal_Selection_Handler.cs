@@ -27,7 +27,7 @@ public class Animal_Selection_Handler : MonoBehaviour {
 
 	void OnEnable ()
 	{
-		selectedMission = Singleton<Game_Controller>.Instance.selected_Mission;
+		selectedMission = Game_Controller.Instance.selected_Mission;
 		Basic_Level_Settings ();
 		Next_Btn.SetActive (true);
 		animal_name.text = ref_Animals_Details [0].ref_animal_name;

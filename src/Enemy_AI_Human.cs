@@ -183,9 +183,9 @@ public class Enemy_AI_Human : MonoBehaviour
     /// </summary>
     public void alert_Enemy()
     {
-        if (Singleton<Game_Controller>.Instance.ref_Scene_Controller != null)
+        if (Game_Controller.Instance.ref_Scene_Controller != null)
         {
-            Singleton<Game_Controller>.Instance.ref_Scene_Controller.EnemyAggresiveMode = true;
+            Game_Controller.Instance.ref_Scene_Controller.EnemyAggresiveMode = true;
 
         }
 
@@ -197,9 +197,9 @@ public class Enemy_AI_Human : MonoBehaviour
         ref_enemyMode = enemyMode.aggressive;
         is_Alert = true;
 
-        if (Singleton<Game_Controller>.Instance.ref_soundController != null)
+        if (Game_Controller.Instance.ref_soundController != null)
         {
-            Singleton<Game_Controller>.Instance.ref_soundController.play_alert_Voices();
+            Game_Controller.Instance.ref_soundController.play_alert_Voices();
 
         }
 
@@ -240,17 +240,17 @@ public class Enemy_AI_Human : MonoBehaviour
                 focus_companion_solider = false;
                 
                 // Levels 5 to 11 and levels below 5 both deal 2; only 12 and above differ.
-                if (Singleton<Game_Controller>.Instance.selected_Level > 4 && Singleton<Game_Controller>.Instance.selected_Level < 12)
+                if (Game_Controller.Instance.selected_Level > 4 && Game_Controller.Instance.selected_Level < 12)
                 {
-                    Singleton<Game_Controller>.Instance.ref_UIController.ref_FPSPlayer_component.ApplyDamage(2f, null,false);
+                    Game_Controller.Instance.ref_UIController.ref_FPSPlayer_component.ApplyDamage(2f, null,false);
                 }
-                else if(Singleton<Game_Controller>.Instance.selected_Level >= 12)
+                else if(Game_Controller.Instance.selected_Level >= 12)
                 {
-                    Singleton<Game_Controller>.Instance.ref_UIController.ref_FPSPlayer_component.ApplyDamage(9f, null, false);
+                    Game_Controller.Instance.ref_UIController.ref_FPSPlayer_component.ApplyDamage(9f, null, false);
                 }
                 else
                 {
-                    Singleton<Game_Controller>.Instance.ref_UIController.ref_FPSPlayer_component.ApplyDamage(2f, null, false);
+                    Game_Controller.Instance.ref_UIController.ref_FPSPlayer_component.ApplyDamage(2f, null, false);
                 }
 
 
@@ -322,7 +322,7 @@ public class Enemy_AI_Human : MonoBehaviour
         }
         else // that is for ground enemy to see
         {
-            if (Vector3.Distance(Singleton<Game_Controller>.Instance.ref_Scene_Controller.player_fake_pos.position, transform.position) < player_damage_Dist)
+            if (Vector3.Distance(Game_Controller.Instance.ref_Scene_Controller.player_fake_pos.position, transform.position) < player_damage_Dist)
             {
                 can_damage = true;
             }
@@ -335,7 +335,7 @@ public class Enemy_AI_Human : MonoBehaviour
 
     void lock_Player()
     {
-        transform.LookAt(Singleton<Game_Controller>.Instance.ref_Scene_Controller.get_Player_LookAT());
+        transform.LookAt(Game_Controller.Instance.ref_Scene_Controller.get_Player_LookAT());
 
 
     }
@@ -370,7 +370,7 @@ public class Enemy_AI_Human : MonoBehaviour
             {
 
 
-                set_Enemy_Target(Singleton<Game_Controller>.Instance.ref_Scene_Controller.player_fake_pos.position);
+                set_Enemy_Target(Game_Controller.Instance.ref_Scene_Controller.player_fake_pos.position);
 
             }
         }
@@ -388,7 +388,7 @@ public class Enemy_AI_Human : MonoBehaviour
     {
         // The scene flag set by any alerted soldier turns every soldier aggressive on its next
         // frame, even those whose own is_Alert is still false.
-        if (Singleton<Game_Controller>.Instance.ref_Scene_Controller.EnemyAggresiveMode)
+        if (Game_Controller.Instance.ref_Scene_Controller.EnemyAggresiveMode)
         {
             ref_enemyMode = enemyMode.aggressive;
 
@@ -464,7 +464,7 @@ public class Enemy_AI_Human : MonoBehaviour
                 }
                 else
                 {
-                    set_Enemy_Target(Singleton<Game_Controller>.Instance.ref_Scene_Controller.player_fake_pos.position);
+                    set_Enemy_Target(Game_Controller.Instance.ref_Scene_Controller.player_fake_pos.position);
                     
                 }
                 if (have_Path)
@@ -479,7 +479,7 @@ public class Enemy_AI_Human : MonoBehaviour
                 }
                 else
                 {
-                    next_pt = get_validPOS(Singleton<Game_Controller>.Instance.ref_Scene_Controller.player_fake_pos.position, petroling_area);
+                    next_pt = get_validPOS(Game_Controller.Instance.ref_Scene_Controller.player_fake_pos.position, petroling_area);
 
                 }
 
@@ -496,9 +496,9 @@ public class Enemy_AI_Human : MonoBehaviour
                     can_Move = false;
                         ref_enemyStatus = enemyStatus.attacking;
                         
-                        if(Singleton<Game_Controller>.Instance.ref_soundController != null)
+                        if(Game_Controller.Instance.ref_soundController != null)
                         {
-                            Singleton<Game_Controller>.Instance.ref_soundController.cage_HITSound();
+                            Game_Controller.Instance.ref_soundController.cage_HITSound();
                         }
 
 
@@ -554,7 +554,7 @@ public class Enemy_AI_Human : MonoBehaviour
                 else
                 {
 
-                    set_Enemy_Target(Singleton<Game_Controller>.Instance.ref_Scene_Controller.player_fake_pos.position);
+                    set_Enemy_Target(Game_Controller.Instance.ref_Scene_Controller.player_fake_pos.position);
 
                 }
             }
@@ -707,14 +707,14 @@ public class Enemy_AI_Human : MonoBehaviour
         stop_forcefully();
         is_Shooting = false;
         can_Move = false;
-        if (Singleton<Game_Controller>.Instance.ref_soundController != null)
+        if (Game_Controller.Instance.ref_soundController != null)
         {
-            Singleton<Game_Controller>.Instance.ref_soundController.playDeathVoice();
+            Game_Controller.Instance.ref_soundController.playDeathVoice();
 
         }
 
 
-        Singleton<Game_Controller>.Instance.ref_Scene_Controller.enemie_Died();
+        Game_Controller.Instance.ref_Scene_Controller.enemie_Died();
 
         int propablity = Random.Range(0, 10);
         if (propablity % 2 == 0)

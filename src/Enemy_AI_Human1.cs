@@ -224,7 +224,7 @@ public class Enemy_AI_Human1 : MonoBehaviour
             speed = player_chase_speed;
             ref_enemyStatus = enemyStatus.chasing;
 
-            set_Enemy_Target(Singleton<Game_Controller>.Instance.ref_Scene_Controller.get_Player_hit_PT().position);
+            set_Enemy_Target(Game_Controller.Instance.ref_Scene_Controller.get_Player_hit_PT().position);
         }
 
 
@@ -236,7 +236,7 @@ public class Enemy_AI_Human1 : MonoBehaviour
     {
         // Checked every frame; alert_Enemy returns early once alerted, so only the first check has
         // an effect.
-        if (Vector3.Distance(Singleton<Game_Controller>.Instance.ref_Scene_Controller.get_Player_hit_PT().position, transform.position) < ref_Alert_Range)
+        if (Vector3.Distance(Game_Controller.Instance.ref_Scene_Controller.get_Player_hit_PT().position, transform.position) < ref_Alert_Range)
         {
             alert_Enemy();
 
@@ -285,7 +285,7 @@ public class Enemy_AI_Human1 : MonoBehaviour
                 speed = player_chase_speed;
                 ref_anim.Play("RunCarryRifle");
                 ref_enemyStatus = enemyStatus.chasing;
-                set_Enemy_Target(Singleton<Game_Controller>.Instance.ref_Scene_Controller.get_Player_hit_PT().position);
+                set_Enemy_Target(Game_Controller.Instance.ref_Scene_Controller.get_Player_hit_PT().position);
             }
 
             if (Vector3.Distance(current_Target, transform.position) < attacking_Dist)
@@ -298,9 +298,9 @@ public class Enemy_AI_Human1 : MonoBehaviour
                     can_Move = false;
                     ref_enemyStatus = enemyStatus.attacking;
 
-                    if(Singleton<Game_Controller>.Instance.ref_soundController != null)
+                    if(Game_Controller.Instance.ref_soundController != null)
                     {
-                        Singleton<Game_Controller>.Instance.ref_soundController.cage_HITSound();
+                        Game_Controller.Instance.ref_soundController.cage_HITSound();
                     }
 
 
@@ -321,7 +321,7 @@ public class Enemy_AI_Human1 : MonoBehaviour
             if(ref_enemyStatus.Equals(enemyStatus.chasing))
             {
 
-                set_Enemy_Target(Singleton<Game_Controller>.Instance.ref_Scene_Controller.get_Player_hit_PT().position);
+                set_Enemy_Target(Game_Controller.Instance.ref_Scene_Controller.get_Player_hit_PT().position);
             }
         }
 
@@ -400,7 +400,7 @@ public class Enemy_AI_Human1 : MonoBehaviour
         can_Move = false;
         ref_enemyStatus = enemyStatus.death;
         ref_anim.Play("death");
-        Singleton<Game_Controller>.Instance.ref_Scene_Controller.enemie_Died();
+        Game_Controller.Instance.ref_Scene_Controller.enemie_Died();
         counter_enemy++;
         Destroy(gameObject, 5f);
 

@@ -13,7 +13,7 @@ public class Language_Screen : MonoBehaviour
 
 	IEnumerator butttonClick (string language)
 	{
-		Singleton<Game_Controller>.Instance.ref_soundController._BtnSound ();
+		Game_Controller.Instance.ref_soundController._BtnSound ();
 
 		yield return new WaitForSeconds (0.1f);
 

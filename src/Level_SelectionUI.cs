@@ -52,9 +52,9 @@ public class Level_SelectionUI : MonoBehaviour
         // value of 0 here would index -1.
         current_level_Cliked = pre_level_Cliked = 1;
         changeSprite(current_level_Cliked);
-        Singleton<Game_Controller>.Instance.ref_Level_SelectionUI = this;
+        Game_Controller.Instance.ref_Level_SelectionUI = this;
 
-	    Singleton<Game_Controller>.Instance.totalLevels = ref_total_levels.Length;
+	    Game_Controller.Instance.totalLevels = ref_total_levels.Length;
 	}
 
 
@@ -64,8 +64,8 @@ public class Level_SelectionUI : MonoBehaviour
         // Restores the previously highlighted slot and highlights level 1 again.
         changeSprite(1);
         
-        Singleton<Game_Controller>.Instance.selected_Level = 1;
-        selectedMission = Singleton<Game_Controller>.Instance.selected_Mission;
+        Game_Controller.Instance.selected_Level = 1;
+        selectedMission = Game_Controller.Instance.selected_Mission;
         // A mission with nothing saved yet still shows one playable level.
         availableLevels = getAvailableLevels(selectedMission);
 
@@ -137,7 +137,7 @@ public class Level_SelectionUI : MonoBehaviour
     IEnumerator butttonClick(int level_NO)
     {
 
-        Singleton<Game_Controller>.Instance.ref_soundController._BtnSound();
+        Game_Controller.Instance.ref_soundController._BtnSound();
 
 
         // The 0.1 s wait lets the click sound start before the screen changes.
@@ -145,8 +145,8 @@ public class Level_SelectionUI : MonoBehaviour
 
         changeSprite(level_NO);
         LevelClicked = level_NO;
-        Singleton<Game_Controller>.Instance.selected_Level = level_NO;
-        Analytics.CustomEvent("Selected Level"+Singleton<Game_Controller>.Instance.selected_Level);
+        Game_Controller.Instance.selected_Level = level_NO;
+        Analytics.CustomEvent("Selected Level"+Game_Controller.Instance.selected_Level);
 
     }
 
@@ -177,7 +177,7 @@ public class Level_SelectionUI : MonoBehaviour
 
     IEnumerator BasicButtonClicked( string name)
     {
-        Singleton<Game_Controller>.Instance.ref_soundController._BtnSound();
+        Game_Controller.Instance.ref_soundController._BtnSound();
 
         yield return new WaitForSeconds(0.1f);
 
@@ -185,7 +185,7 @@ public class Level_SelectionUI : MonoBehaviour
         {
             case "Next":
                 
-                    Singleton<Game_Controller>.Instance.ref_MainMenuUI.isplaypressed = true;
+                    Game_Controller.Instance.ref_MainMenuUI.isplaypressed = true;
                     // Sets the play flag before switching screens so the main menu can read it.
                     ActionHandler.setUIScreen(3);
                 showInterstitail();

@@ -27,7 +27,7 @@ public class MainMenuUI : MonoBehaviour
         // The top bar button is switched on every disable, but on enable only after a disable has
         // happened, so the first enable leaves it alone.
         if (enable) {
-            Singleton<Game_Controller>.Instance.ref_TopBarUI.ChangeButton();
+            Game_Controller.Instance.ref_TopBarUI.ChangeButton();
             enable = false;
             Debug.Log("OnEnalbe called ");
         }
@@ -42,7 +42,7 @@ public class MainMenuUI : MonoBehaviour
     void OnDisable()
     {
 
-        Singleton<Game_Controller>.Instance.ref_TopBarUI.ChangeButton();
+        Game_Controller.Instance.ref_TopBarUI.ChangeButton();
         enable = true;
         
     }
@@ -62,11 +62,11 @@ public class MainMenuUI : MonoBehaviour
             Analytics.CustomEvent("Main Menu Screen");
 
                 // Registers itself with Game_Controller before other screens use ref_MainMenuUI.
-                Singleton<Game_Controller>.Instance.ref_MainMenuUI = this;
+                Game_Controller.Instance.ref_MainMenuUI = this;
         Video_Dialouge.SetActive(false);
             SettingDialouge.SetActive(false);
             ExitDialouge.SetActive(false);
-            Singleton<Game_Controller>.Instance.ref_soundController.Play_backGroundMusic();
+            Game_Controller.Instance.ref_soundController.Play_backGroundMusic();
 
 
 
@@ -98,7 +98,7 @@ public class MainMenuUI : MonoBehaviour
         // Exit skips the click sound, but still waits 0.1 s like the other buttons.
         if (name != "Exit")
         {
-            Singleton<Game_Controller>.Instance.ref_soundController._BtnSound();
+            Game_Controller.Instance.ref_soundController._BtnSound();
         }
        
        

@@ -64,9 +64,9 @@ public class Mission_SelectionUI : MonoBehaviour {
     }
     void Start()
     {
-        Singleton<Game_Controller>.Instance.ref_Mission_SelectionUI = this;
+        Game_Controller.Instance.ref_Mission_SelectionUI = this;
        
-        Singleton<Game_Controller>.Instance.totalMissions = ref_total_missions.Length;
+        Game_Controller.Instance.totalMissions = ref_total_missions.Length;
         // Called once in Start, so a change to the saved count after that shows only on a new
         // instance.
         unlockedMisssions();
@@ -80,7 +80,7 @@ public class Mission_SelectionUI : MonoBehaviour {
     IEnumerator butttonClick(int mission_NO)
     {
 
-        Singleton<Game_Controller>.Instance.ref_soundController._BtnSound();
+        Game_Controller.Instance.ref_soundController._BtnSound();
 
 
 
@@ -101,17 +101,17 @@ public class Mission_SelectionUI : MonoBehaviour {
         {
             // Mission 0 goes to screen 2, while missions 1 and 2 go straight to screen 3.
             case 0:
-                Singleton<Game_Controller>.Instance.selected_Mission = mission_NO;
+                Game_Controller.Instance.selected_Mission = mission_NO;
 
-                Singleton<Game_Controller>.Instance.ref_UIScreens.setScreen(2);
+                Game_Controller.Instance.ref_UIScreens.setScreen(2);
                 MoPubAds.showAd(MoPubAds._interstitialOnStartId);
                 break;
 
             case 1:
-                Singleton<Game_Controller>.Instance.selected_Mission = mission_NO;
+                Game_Controller.Instance.selected_Mission = mission_NO;
 
-                Singleton<Game_Controller>.Instance.ref_UIScreens.setScreen(3);
-                Singleton<Game_Controller>.Instance.ref_MainMenuUI.isplaypressed = true;
+                Game_Controller.Instance.ref_UIScreens.setScreen(3);
+                Game_Controller.Instance.ref_MainMenuUI.isplaypressed = true;
                 MoPubAds.loadAd(MoPubAds._interstitialOnSelectionId);
                 // Shows a Unity rewarded video if one is loaded, otherwise the MoPubAds fallback.
                 if (Advertisement.IsReady("rewardedVideo"))
@@ -125,10 +125,10 @@ public class Mission_SelectionUI : MonoBehaviour {
                 break;
 
             case 2:
-                Singleton<Game_Controller>.Instance.selected_Mission = mission_NO;
+                Game_Controller.Instance.selected_Mission = mission_NO;
 
-                Singleton<Game_Controller>.Instance.ref_UIScreens.setScreen(3);
-                Singleton<Game_Controller>.Instance.ref_MainMenuUI.isplaypressed = true;
+                Game_Controller.Instance.ref_UIScreens.setScreen(3);
+                Game_Controller.Instance.ref_MainMenuUI.isplaypressed = true;
                 MoPubAds.loadAd(MoPubAds._interstitialOnSelectionId);
                 if (Advertisement.IsReady("rewardedVideo"))
                 {
@@ -144,7 +144,7 @@ public class Mission_SelectionUI : MonoBehaviour {
 
     public void Disable_POPUP() {
 
-        Singleton<Game_Controller>.Instance.ref_soundController._BtnSound();
+        Game_Controller.Instance.ref_soundController._BtnSound();
         ref_popUP.SetActive(false);
     }
 }

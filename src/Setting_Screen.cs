@@ -22,7 +22,7 @@ public class Setting_Screen : MonoBehaviour {
         // The soldier model is hidden while settings are open and shown again in OnDisable.
         ref_soldier.SetActive(false);
         // The slider is reloaded from the stored value each time the dialog opens.
-        sensitivity_Slider.value = Singleton<Game_Controller>.Instance.ref_Constants._Get_Sensitivity_Bar();
+        sensitivity_Slider.value = Game_Controller.Instance.ref_Constants._Get_Sensitivity_Bar();
     }
 
     void OnDisable()
@@ -40,7 +40,7 @@ public class Setting_Screen : MonoBehaviour {
     public void Set_Sensitivity()
     {
         float Sensitivity_Value = sensitivity_Slider.value;
-        Singleton<Game_Controller>.Instance.ref_Constants._Set_Sensitivity_Bar(Sensitivity_Value);
+        Game_Controller.Instance.ref_Constants._Set_Sensitivity_Bar(Sensitivity_Value);
        
     }
 
@@ -53,7 +53,7 @@ public class Setting_Screen : MonoBehaviour {
 
     IEnumerator butttonClick(string name)
     {
-        Singleton<Game_Controller>.Instance.ref_soundController._BtnSound();
+        Game_Controller.Instance.ref_soundController._BtnSound();
 
         yield return new WaitForSeconds(0.1f);
         switch (name)
@@ -65,11 +65,11 @@ public class Setting_Screen : MonoBehaviour {
             case "Sound":
                 // Sets 1 when the getter returns true and 0 when false; the meaning of those
                 // values is left to ref_Constants.
-                if (Singleton<Game_Controller>.Instance.ref_Constants._Get_Sound_Status())
+                if (Game_Controller.Instance.ref_Constants._Get_Sound_Status())
                 {
-                    Singleton<Game_Controller>.Instance.ref_Constants._Set_Sound_Status(1);
+                    Game_Controller.Instance.ref_Constants._Set_Sound_Status(1);
                 }else{
-                    Singleton<Game_Controller>.Instance.ref_Constants._Set_Sound_Status(0);
+                    Game_Controller.Instance.ref_Constants._Set_Sound_Status(0);
                 }
                 // Icons are redrawn from the getters, so they show whatever state is stored after
                 // the write.
@@ -77,13 +77,13 @@ public class Setting_Screen : MonoBehaviour {
                 break;
 
             case "Music":
-                if (Singleton<Game_Controller>.Instance.ref_Constants._Get_Music_Status())
+                if (Game_Controller.Instance.ref_Constants._Get_Music_Status())
                 {
-                    Singleton<Game_Controller>.Instance.ref_Constants._Set_Music_Status(1);
+                    Game_Controller.Instance.ref_Constants._Set_Music_Status(1);
                 }
                 else
                 {
-                    Singleton<Game_Controller>.Instance.ref_Constants._Set_Music_Status(0);
+                    Game_Controller.Instance.ref_Constants._Set_Music_Status(0);
                 }
                 ChangeSprite();
                 break;
@@ -93,7 +93,7 @@ public class Setting_Screen : MonoBehaviour {
     }
 
     private void ChangeSprite(){
-        if (Singleton<Game_Controller>.Instance.ref_Constants._Get_Music_Status())
+        if (Game_Controller.Instance.ref_Constants._Get_Music_Status())
         {
             Music_btn.GetComponent<Image>().sprite = OnSprite;
         }
@@ -102,7 +102,7 @@ public class Setting_Screen : MonoBehaviour {
             Music_btn.GetComponent<Image>().sprite = OffSprite;
         }
 
-        if (Singleton<Game_Controller>.Instance.ref_Constants._Get_Sound_Status())
+        if (Game_Controller.Instance.ref_Constants._Get_Sound_Status())
         {
             Sound_btn.GetComponent<Image>().sprite = OnSprite;
         }

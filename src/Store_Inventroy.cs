@@ -23,7 +23,7 @@ public class Store_Inventroy : MonoBehaviour {
             Set_Madikit(1);
             PlayerPrefs.SetInt("First_Time", 1);
         }
-        Singleton<Game_Controller>.Instance.ref_Store_Inventory = this;
+        Game_Controller.Instance.ref_Store_Inventory = this;
         UpdateUI();
         // Weapons 0 and 1 are always marked owned and unlocked on each Start, so
         // ref_Inventory_Types[1] needs at least two sub-types.
@@ -205,13 +205,13 @@ public class Store_Inventroy : MonoBehaviour {
                 unlockWeapon(item_name);
                 Constants.isValidPurchase = true;
                 UpdateGunStatus();
-                Singleton<Game_Controller>.Instance.ref_Store_ScreenUI.popUP_Status(true);
+                Game_Controller.Instance.ref_Store_ScreenUI.popUP_Status(true);
             }
             else if(!isValidPurchase(price))
             {
                 Debug.Log("purchased failed");
                 Constants.isValidPurchase = false;
-                Singleton<Game_Controller>.Instance.ref_Store_ScreenUI.popUP_Status(true);
+                Game_Controller.Instance.ref_Store_ScreenUI.popUP_Status(true);
             }
         }
 
@@ -225,12 +225,12 @@ public class Store_Inventroy : MonoBehaviour {
                 // and quantity 3 cost 100 gold and add 3.
                 Set_Inventory(Inventory_Type, quantity);
                 Constants.isValidPurchase = true;
-                Singleton<Game_Controller>.Instance.ref_Store_ScreenUI.popUP_Status(true);
+                Game_Controller.Instance.ref_Store_ScreenUI.popUP_Status(true);
             }
             else
             {
                 Constants.isValidPurchase = false;
-                Singleton<Game_Controller>.Instance.ref_Store_ScreenUI.popUP_Status(true);
+                Game_Controller.Instance.ref_Store_ScreenUI.popUP_Status(true);
             }
         }
     }

@@ -33,7 +33,7 @@ public class Store_ScreenUI : MonoBehaviour {
         not_Enough_Cash_Dialouge_Btns.SetActive(false);
 
         // Registers on each enable because Store_Inventroy calls back through ref_Store_ScreenUI.
-        Singleton<Game_Controller>.Instance.ref_Store_ScreenUI = this;
+        Game_Controller.Instance.ref_Store_ScreenUI = this;
 
         // The store always opens on tab 1, and tab 0 is reset to clickable.
         currentpannel = 1;
@@ -70,7 +70,7 @@ public class Store_ScreenUI : MonoBehaviour {
 
     IEnumerator SubItemClick(int ChildIndex)
     {
-        Singleton<Game_Controller>.Instance.ref_soundController._BtnSound();
+        Game_Controller.Instance.ref_soundController._BtnSound();
 
         yield return new WaitForSeconds(0.1f);
 
@@ -78,13 +78,13 @@ public class Store_ScreenUI : MonoBehaviour {
 
         // The open tab index is passed as the parent index, so tab order must match
         // ref_Inventory_Types.
-        Singleton<Game_Controller>.Instance.ref_Store_Inventory.ItemClicked(currentpannel,ChildIndex);
+        Game_Controller.Instance.ref_Store_Inventory.ItemClicked(currentpannel,ChildIndex);
         Debug.Log("the child index is equal to = " + ChildIndex);
     }
     IEnumerator butttonClick(int ParentIndex)
     {
 
-        Singleton<Game_Controller>.Instance.ref_soundController._BtnSound();
+        Game_Controller.Instance.ref_soundController._BtnSound();
 
         yield return new WaitForSeconds(0.1f);
 
@@ -138,7 +138,7 @@ public class Store_ScreenUI : MonoBehaviour {
 
     IEnumerator BaiscButtonClick(string name)
     {
-        Singleton<Game_Controller>.Instance.ref_soundController._BtnSound();
+        Game_Controller.Instance.ref_soundController._BtnSound();
 
         yield return new WaitForSeconds(0.1f);
 
@@ -154,7 +154,7 @@ public class Store_ScreenUI : MonoBehaviour {
             case "Store":
                 popUP_Status(false);
 
-                Singleton<Game_Controller>.Instance.ref_UIScreens.setScreen(4);
+                Game_Controller.Instance.ref_UIScreens.setScreen(4);
                 break;
 
             case "Video":
@@ -181,7 +181,7 @@ public class Store_ScreenUI : MonoBehaviour {
     {
 
 
-        Singleton<Game_Controller>.Instance.ref_soundController._BtnSound();
+        Game_Controller.Instance.ref_soundController._BtnSound();
 
         // The loading screen appears before the interstitial call.
         LoadingScreen.SetActive(true);

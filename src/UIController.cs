@@ -68,14 +68,14 @@ public class UIController : MonoBehaviour
 
 	void Awake ()
 	{
-		if (Singleton<Game_Controller>.Instance.ref_soundController != null) {
-			Singleton<Game_Controller>.Instance.ref_soundController.ref_AudioSourceBG.Stop ();
+		if (Game_Controller.Instance.ref_soundController != null) {
+			Game_Controller.Instance.ref_soundController.ref_AudioSourceBG.Stop ();
 		}
 	}
 
 	void Start ()
 	{
-		Singleton<Game_Controller>.Instance.ref_UIController = this;
+		Game_Controller.Instance.ref_UIController = this;
 		weaponIndex = 0;
 		ref_HealthBar.color = Color.green;
 
@@ -99,8 +99,8 @@ public class UIController : MonoBehaviour
 		}
 		if (Input.GetKey (KeyCode.Escape)) {
 
-			if (Singleton<Game_Controller>.Instance.ref_soundController != null) {
-				Singleton<Game_Controller>.Instance.ref_soundController._BtnSound ();
+			if (Game_Controller.Instance.ref_soundController != null) {
+				Game_Controller.Instance.ref_soundController._BtnSound ();
 			}
 
 			// Escape only pauses while the level is still None and the pause panel is hidden, so
@@ -117,13 +117,13 @@ public class UIController : MonoBehaviour
 
 	public void play_whistle ()
 	{
-		if (Singleton<Game_Controller>.Instance.ref_soundController != null) {
-			Singleton<Game_Controller>.Instance.ref_soundController.play_whistle_fishes ();
+		if (Game_Controller.Instance.ref_soundController != null) {
+			Game_Controller.Instance.ref_soundController.play_whistle_fishes ();
 		}
 	}
 	void GameCompleteVoiceOver ()
 	{
-		Singleton<Game_Controller>.Instance.ref_soundController.playGameComplete ();
+		Game_Controller.Instance.ref_soundController.playGameComplete ();
 	}
 	public void GameCompleted ()
 	{
@@ -176,8 +176,8 @@ public class UIController : MonoBehaviour
 	IEnumerator butttonClick (string btn_name)
 	{
 
-		if (Singleton<Game_Controller>.Instance.ref_soundController != null) {
-			Singleton<Game_Controller>.Instance.ref_soundController._BtnSound ();
+		if (Game_Controller.Instance.ref_soundController != null) {
+			Game_Controller.Instance.ref_soundController._BtnSound ();
 		}
 		yield return new WaitForSecondsRealtime (0.1f);
 		barrels.gameObject.SetActive (true);
@@ -190,8 +190,8 @@ public class UIController : MonoBehaviour
 
 
 		case "Pause":
-			if (Singleton<Game_Controller>.Instance.ref_Scene_Controller.ref_joystic != null) {
-				Singleton<Game_Controller>.Instance.ref_Scene_Controller.ref_joystic.SetActive (false);
+			if (Game_Controller.Instance.ref_Scene_Controller.ref_joystic != null) {
+				Game_Controller.Instance.ref_Scene_Controller.ref_joystic.SetActive (false);
 			}
 			Time.timeScale = 0;
 			ref_gameStatusPanel [0].SetActive (true);
@@ -203,8 +203,8 @@ public class UIController : MonoBehaviour
 		case "Resume":
 			MoPubAds.loadAd (MoPubAds._interstitialOnPause);
 			Time.timeScale = 1;
-			if (Singleton<Game_Controller>.Instance.ref_Scene_Controller.ref_joystic != null) {
-				Singleton<Game_Controller>.Instance.ref_Scene_Controller.ref_joystic.SetActive (true);
+			if (Game_Controller.Instance.ref_Scene_Controller.ref_joystic != null) {
+				Game_Controller.Instance.ref_Scene_Controller.ref_joystic.SetActive (true);
 			}
 			ref_gameStatusPanel [0].SetActive (false);
 			break;
@@ -243,13 +243,13 @@ public class UIController : MonoBehaviour
 			ref_LoadingScreen.SetActive (true);
 
 			// The same scene is reloaded, so only selected_Level tells it which level is next.
-			Singleton<Game_Controller>.Instance.selected_Level++;
+			Game_Controller.Instance.selected_Level++;
 			SceneManager.LoadScene (Application.loadedLevelName);
 			break;
 
 		case "Skip":
-			if (Singleton<Game_Controller>.Instance.ref_Scene_Controller.ref_joystic != null) {
-				Singleton<Game_Controller>.Instance.ref_Scene_Controller.ref_joystic.SetActive (true);
+			if (Game_Controller.Instance.ref_Scene_Controller.ref_joystic != null) {
+				Game_Controller.Instance.ref_Scene_Controller.ref_joystic.SetActive (true);
 			}
 			ref_skip.SetActive (false);
 			break;
