@@ -43,8 +43,7 @@ Debug.Log("JANAB "+current_level_Cliked+" Omar"+pre_level_Cliked);
 	int getAvailableLevels(int selectedMission)
 	{
 		// Key is e.g. "Mission2Levels". The default 1 leaves the first animal unlocked.
-		int available = PlayerPrefs.GetInt("Mission" + selectedMission + "Levels", 1);
-		return available;
+		return PlayerPrefs.GetInt("Mission" + selectedMission + "Levels", 1);
 	}
 
 	// Use this for initialization

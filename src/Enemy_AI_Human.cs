@@ -423,7 +423,7 @@ public class Enemy_AI_Human : MonoBehaviour
                 if (stop_count <= 0)
                 {
                     // The value is reset here so the next stop waits the full time again.
-                    stop_count = stop_count = default_stop_count;
+                    stop_count = default_stop_count;
                     can_Move = true;
                     ref_enemyStatus = enemyStatus.petroling;
                     ref_anim.Play(WalkCarryRifle1);

@@ -111,8 +111,7 @@ public class Level_SelectionUI : MonoBehaviour
     {
         // The key includes the mission number, e.g. mission 2 reads "Mission2Levels", so each
         // mission keeps its own progress.
-        int levels = PlayerPrefs.GetInt("Mission" + selectedMission + "Levels",1);
-        return levels;
+        return PlayerPrefs.GetInt("Mission" + selectedMission + "Levels",1);
     }
     public Text Level_Gold_Reward, Level_Cash_Reward, Level_Reward_Description;
 

@@ -84,9 +84,6 @@ public class Mission_SelectionUI : MonoBehaviour {
 
 
 
-        // mission_index is computed but not read below.
-        int mission_index = mission_NO - 1;
-
         // A locked mission shows the popup instead of starting.
         if (!ref_total_missions[mission_NO].is_Available)
         {

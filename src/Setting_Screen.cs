@@ -39,8 +39,7 @@ public class Setting_Screen : MonoBehaviour {
     /// </summary>
     public void Set_Sensitivity()
     {
-        float Sensitivity_Value = sensitivity_Slider.value;
-        Game_Controller.Instance.ref_Constants._Set_Sensitivity_Bar(Sensitivity_Value);
+        Game_Controller.Instance.ref_Constants._Set_Sensitivity_Bar(sensitivity_Slider.value);
        
     }
 

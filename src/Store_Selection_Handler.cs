@@ -106,7 +106,7 @@ public class Store_Selection_Handler : MonoBehaviour {
 
 		// A stored value of 1 under the sub-type name means owned; a missing key reads as 0, not
 		// owned.
-		if (PlayerPrefs.GetInt (ref_store_Setting.gameObject.GetComponent<Store_Inventroy> ().ref_Inventory_Types [1].ref_Inventory_Sub_Types [weapon_no].inventory_Sub_name, 0) == 1) {
+		if (PlayerPrefs.GetInt (ref_store_Setting.ref_Inventory_Types [1].ref_Inventory_Sub_Types [weapon_no].inventory_Sub_name, 0) == 1) {
 
 			ref_weapons_Details [weapon_no].ref_weapon_image.color = Color.white;
 
@@ -133,7 +133,7 @@ public class Store_Selection_Handler : MonoBehaviour {
 			Continue_Btn.SetActive (false);
 
 			ref_weapons_Details [weapon_no].ref_weapon_image.color = Color.cyan;
-			object_price.text = ref_store_Setting.gameObject.GetComponent<Store_Inventroy> ().ref_Inventory_Types [1].ref_Inventory_Sub_Types [weapon_no].price
+			object_price.text = ref_store_Setting.ref_Inventory_Types [1].ref_Inventory_Sub_Types [weapon_no].price
 				.ToString ();
 			Buy_Objects.SetActive (true);
 		
@@ -152,7 +152,7 @@ public class Store_Selection_Handler : MonoBehaviour {
 
 		for (int a = 0; a < ref_weapons_Details.Length; a++) {
 
-			if (PlayerPrefs.GetInt (ref_store_Setting.gameObject.GetComponent<Store_Inventroy> ().ref_Inventory_Types [1].ref_Inventory_Sub_Types [a].inventory_Sub_name, 0) == 1) {
+			if (PlayerPrefs.GetInt (ref_store_Setting.ref_Inventory_Types [1].ref_Inventory_Sub_Types [a].inventory_Sub_name, 0) == 1) {
 				
 				ref_weapons_Details [a].ref_weapon_image.color = Color.grey;
 			
@@ -204,7 +204,7 @@ public class Store_Selection_Handler : MonoBehaviour {
 		Debug.Log ("basic store setting");
 
 		for (int a = 0; a < ref_weapons_Details.Length; a++) {
-			if (PlayerPrefs.GetInt (ref_store_Setting.gameObject.GetComponent<Store_Inventroy> ().ref_Inventory_Types [1].ref_Inventory_Sub_Types [a].inventory_Sub_name, 0) == 1) {
+			if (PlayerPrefs.GetInt (ref_store_Setting.ref_Inventory_Types [1].ref_Inventory_Sub_Types [a].inventory_Sub_name, 0) == 1) {
 
 				Debug.Log ("morven1");
 				ref_weapons_Details [a].ref_weapon_image.color = Color.white;
@@ -219,7 +219,7 @@ public class Store_Selection_Handler : MonoBehaviour {
 
 
 
-			if (PlayerPrefs.GetInt (ref_store_Setting.gameObject.GetComponent<Store_Inventroy> ().ref_Inventory_Types [1].ref_Inventory_Sub_Types [temp_weapon_no].inventory_Sub_name, 0) == 1) {
+			if (PlayerPrefs.GetInt (ref_store_Setting.ref_Inventory_Types [1].ref_Inventory_Sub_Types [temp_weapon_no].inventory_Sub_name, 0) == 1) {
 
 				Debug.Log ("morven3");
 				Buy_Objects.SetActive (false);
@@ -254,7 +254,7 @@ public class Store_Selection_Handler : MonoBehaviour {
 			Debug.Log ("isweaponactive = true");
 
 			// Gold is checked before any change, so a failed check changes no saved state.
-			if ((Game_Controller.Instance.ref_Store_Inventory.isValidPurchase (ref_weapons_Details [temp_weapon_no].ref_price))) {
+			if (Game_Controller.Instance.ref_Store_Inventory.isValidPurchase (ref_weapons_Details [temp_weapon_no].ref_price)) {
 				
 
 
@@ -262,7 +262,7 @@ public class Store_Selection_Handler : MonoBehaviour {
 
 				Game_Controller.Instance.ref_Store_Inventory.Consume_Total_Gold (ref_weapons_Details [temp_weapon_no].ref_price);
 
-				Game_Controller.Instance.ref_Store_Inventory.unlockWeapon (ref_store_Setting.gameObject.GetComponent<Store_Inventroy>().ref_Inventory_Types [1].ref_Inventory_Sub_Types [temp_weapon_no].inventory_Sub_name);
+				Game_Controller.Instance.ref_Store_Inventory.unlockWeapon (ref_store_Setting.ref_Inventory_Types [1].ref_Inventory_Sub_Types [temp_weapon_no].inventory_Sub_name);
 
 				Game_Controller.Instance.ref_Store_Inventory.UpdateGunStatus ();
 				Debug.Log ("you buy weapon");

@@ -112,7 +112,6 @@ public class car_selection_Handler : MonoBehaviour {
 
 		Game_Controller.Instance.ref_soundController._BtnSound ();
 
-		int Money = PlayerPrefs.GetInt ("Gold", 0);
 		int temp_Carprice = ref_car_Details [temp_car_no].ref_car_price;
 
 
