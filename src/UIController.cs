@@ -44,7 +44,7 @@ public class UIController : MonoBehaviour
 	public Text ref_availble_HealthTEXT;
 	[HideInInspector]
 	public bool canFire;
-	float fireRate;
+	float lastFireTime;
 	public GameObject barrels;
 	int weaponIndex;
 	private bool can_Click = true;
@@ -92,9 +92,8 @@ public class UIController : MonoBehaviour
 	void Update ()
 	{
 
-		// fireRate holds the time of the last FireG call. While fire is held, FireG runs at most
-		// once every 0.27 s.
-		if (canFire && Time.time - fireRate > 0.27f) {
+		// While fire is held, FireG runs at most once every 0.27 s.
+		if (canFire && Time.time - lastFireTime > 0.27f) {
 			FireG ();
 		}
 		if (Input.GetKey (KeyCode.Escape)) {
@@ -417,7 +416,7 @@ public class UIController : MonoBehaviour
 	/// </summary>
 	public void FireG ()
 	{
-		fireRate = Time.time;
+		lastFireTime = Time.time;
 	}
 
 	public void restrat ()
