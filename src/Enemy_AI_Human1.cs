@@ -79,10 +79,10 @@ public class Enemy_AI_Human1 : MonoBehaviour
     private NavMeshPath path;
 
     /// <summary>
-    /// Holds the soldier itself, so "origin" follows the soldier rather than staying at the spawn
-    /// point.
+    /// The soldier itself, so patrol and retreat points are picked around where it stands, not
+    /// around its spawn point.
     /// </summary>
-    private GameObject ref_gameObj_origin;
+    private GameObject ref_soldier;
 
     
     public float ref_Alert_Range;
@@ -91,7 +91,7 @@ public class Enemy_AI_Human1 : MonoBehaviour
     void Start()
     {
 
-        ref_gameObj_origin = this.gameObject;
+        ref_soldier = this.gameObject;
 
         set_BasicParams();
 
@@ -111,7 +111,7 @@ public class Enemy_AI_Human1 : MonoBehaviour
             return ref_valid_POS;
         }
 
-        return ref_gameObj_origin.transform.position;
+        return ref_soldier.transform.position;
 
 
     }
@@ -204,7 +204,7 @@ public class Enemy_AI_Human1 : MonoBehaviour
             ref_anim.Play("RunCarryRifle");
             can_Move = true;
             ref_enemyStatus = enemyStatus.fake_chasing;
-            set_Enemy_Target(get_calculated_Pt(ref_gameObj_origin));
+            set_Enemy_Target(get_calculated_Pt(ref_soldier));
             speed = fake_chase_speed;
 
         }
@@ -249,7 +249,7 @@ public class Enemy_AI_Human1 : MonoBehaviour
             {
                 ref_enemyStatus = enemyStatus.petroling;
                 ref_anim.Play("WalkCarryRifle1");
-                set_Enemy_Target(get_calculated_Pt(ref_gameObj_origin));
+                set_Enemy_Target(get_calculated_Pt(ref_soldier));
 
             }
             if (Vector3.Distance(current_Target, transform.position) < 1f && ref_enemyStatus.Equals(enemyStatus.petroling))
@@ -264,7 +264,7 @@ public class Enemy_AI_Human1 : MonoBehaviour
                     ref_enemyStatus = enemyStatus.petroling;
                     ref_anim.Play("WalkCarryRifle1");
 
-                    set_Enemy_Target(get_calculated_Pt(ref_gameObj_origin));
+                    set_Enemy_Target(get_calculated_Pt(ref_soldier));
 
                     return;
                 }
